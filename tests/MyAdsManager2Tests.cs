@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using com.unity3d.player;
 using Xunit;
 
@@ -28,5 +31,80 @@ public class MyAdsManager2Tests
         MyAdsManager2 manager = MyAdsManager2.Instance;
         Assert.Equal("每日奖励", manager.TranslateText("Daily Reward"));
         Assert.Equal("[欢迎您，继续游玩吧]", manager.TranslateText("[多人玩法解锁]"));
+    }
+
+    [Fact]
+    public void ARequestedAdShowsOnceAndTheCallbackIsOneShot()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        var results = new List<(eMyAdsTypes, bool)>();
+        manager.SetCallback((type, result) => results.Add((type, result)));
+
+        Assert.True(manager.RequestAds(eMyAdsTypes.VIDEO, "reward"));
+        Assert.True(manager.IsAdsAvailable(eMyAdsTypes.VIDEO, "reward"));
+        manager.ShowAds(eMyAdsTypes.VIDEO, "reward");
+        Assert.False(manager.IsAdsAvailable(eMyAdsTypes.VIDEO, "reward"));
+        UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsCompleted", "0");
+        Assert.Equal(new[] { (eMyAdsTypes.VIDEO, true) }, results);
+    }
+
+    [Fact]
+    public void AnAdNotLoadedFailsToShowAndTheCallbackWaitsForANumber()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        var results = new List<(eMyAdsTypes, bool)>();
+        manager.SetCallback((type, result) => results.Add((type, result)));
+        var failed = new List<eMyAdsTypes>();
+        manager.SetAdsShowFailedCallback(failed.Add);
+
+        manager.ShowAds(eMyAdsTypes.INTERSTITIAL, "level");
+        Assert.Equal(new[] { eMyAdsTypes.INTERSTITIAL }, failed);
+        UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsCompleted", "abc");
+        Assert.Empty(results);
+        UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsRejected", "1");
+        Assert.Equal(new[] { (eMyAdsTypes.INTERSTITIAL, false) }, results);
+    }
+
+    [Fact]
+    public void ANativeCallThatThrowsGivesFalse()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        var results = new List<(eMyAdsTypes, bool)>();
+        manager.SetCallback((type, result) => results.Add((type, result)));
+        eMyAdsTypes unknown = (eMyAdsTypes)3;
+
+        Assert.False(manager.RequestAds(unknown, ""));
+        Assert.False(manager.IsAdsAvailable(unknown, ""));
+        manager.ShowAds(unknown, "");
+        Assert.Equal(new[] { (unknown, false) }, results);
+    }
+
+    [Fact]
+    public void HideAdsAndShowToastReachThePlugin()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        string output = Output(() =>
+        {
+            manager.HideAds(eMyAdsTypes.BANNER);
+            manager.ShowToast("每日奖励");
+        });
+        Assert.Contains("hiding ad 2", output);
+        Assert.Contains("toast 每日奖励", output);
+    }
+
+    static string Output(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 }
