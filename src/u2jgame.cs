@@ -287,6 +287,9 @@ public class MyAdsManager2 : MonoBehaviour
 
     private void Start()
     {
+        StartCoroutine(IntervalAds());
+        StartCoroutine(IntervalAds2());
+        StartCoroutine(IntervalAds3());
     }
 
     public void LoadTextures()

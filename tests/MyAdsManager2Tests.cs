@@ -92,6 +92,45 @@ public class MyAdsManager2Tests
         Assert.Contains("toast 每日奖励", output);
     }
 
+    [Fact]
+    public void SetParamsDecidesWhenEachTimedInterstitialComes()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        manager.SetParams("3|abc");
+        manager.RequestAds(eMyAdsTypes.INTERSTITIAL, "");
+
+        Assert.DoesNotContain("timing", RunFor(2.9f));
+        Assert.Contains("showing ad 1 (splashtiming)", RunFor(0.2f));
+        Assert.DoesNotContain("timing", RunFor(96.8f));
+        Assert.Contains("intervaltiming", RunFor(0.2f));
+        Assert.DoesNotContain("timing", RunFor(139.8f));
+        Assert.Contains("fullvideotiming", RunFor(0.2f));
+    }
+
+    [Fact]
+    public void SetParamsGives150WhenTheFirstFieldIsNotANumber()
+    {
+        MyAdsManager2.Instance.SetParams("abc");
+
+        Assert.DoesNotContain("splashtiming", RunFor(149.9f));
+        Assert.Contains("splashtiming", RunFor(0.2f));
+    }
+
+    [Fact]
+    public void LoadTexturesSetsTheSplashOnceTheFramesRun()
+    {
+        MyAdsManager2 manager = MyAdsManager2.Instance;
+        manager.LoadTextures();
+        Assert.Null(manager.texSplash);
+        UnityPlayer.Run(0.1f);
+        Assert.NotNull(manager.texSplash);
+    }
+
+    static string RunFor(float seconds)
+    {
+        return Output(() => UnityPlayer.Run(seconds));
+    }
+
     static string Output(Action action)
     {
         TextWriter console = Console.Out;
