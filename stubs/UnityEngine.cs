@@ -5,6 +5,7 @@ using System.Buffers.Binary;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using com.unity3d.player;
 
@@ -161,14 +162,8 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className) : base(null)
         {
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                this.type = this.type ?? assembly.GetType(className);
-            }
-            if (this.type == null)
-            {
-                throw new Exception("java.lang.ClassNotFoundException: " + className);
-            }
+            this.type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null)
+                ?? throw new Exception("java.lang.ClassNotFoundException: " + className);
         }
 
         public void CallStatic(string methodName, params object[] args)

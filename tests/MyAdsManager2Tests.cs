@@ -37,8 +37,7 @@ public class MyAdsManager2Tests
     public void ARequestedAdShowsOnceAndTheCallbackIsOneShot()
     {
         MyAdsManager2 manager = MyAdsManager2.Instance;
-        var results = new List<(eMyAdsTypes, bool)>();
-        manager.SetCallback((type, result) => results.Add((type, result)));
+        List<(eMyAdsTypes, bool)> results = Results(manager);
 
         Assert.True(manager.RequestAds(eMyAdsTypes.VIDEO, "reward"));
         Assert.True(manager.IsAdsAvailable(eMyAdsTypes.VIDEO, "reward"));
@@ -52,8 +51,7 @@ public class MyAdsManager2Tests
     public void AnAdNotLoadedFailsToShowAndTheCallbackWaitsForANumber()
     {
         MyAdsManager2 manager = MyAdsManager2.Instance;
-        var results = new List<(eMyAdsTypes, bool)>();
-        manager.SetCallback((type, result) => results.Add((type, result)));
+        List<(eMyAdsTypes, bool)> results = Results(manager);
         var failed = new List<eMyAdsTypes>();
         manager.SetAdsShowFailedCallback(failed.Add);
 
@@ -69,8 +67,7 @@ public class MyAdsManager2Tests
     public void ANativeCallThatThrowsGivesFalse()
     {
         MyAdsManager2 manager = MyAdsManager2.Instance;
-        var results = new List<(eMyAdsTypes, bool)>();
-        manager.SetCallback((type, result) => results.Add((type, result)));
+        List<(eMyAdsTypes, bool)> results = Results(manager);
         eMyAdsTypes unknown = (eMyAdsTypes)3;
 
         Assert.False(manager.RequestAds(unknown, ""));
@@ -124,6 +121,13 @@ public class MyAdsManager2Tests
         Assert.Null(manager.texSplash);
         UnityPlayer.Run(0.1f);
         Assert.NotNull(manager.texSplash);
+    }
+
+    static List<(eMyAdsTypes, bool)> Results(MyAdsManager2 manager)
+    {
+        var results = new List<(eMyAdsTypes, bool)>();
+        manager.SetCallback((type, result) => results.Add((type, result)));
+        return results;
     }
 
     static string RunFor(float seconds)
