@@ -150,7 +150,12 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
-            this.type.GetMethod(methodName).Invoke(this.target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            this.Invoke(methodName, args);
+        }
+
+        protected object Invoke(string methodName, object[] args)
+        {
+            return this.type.GetMethod(methodName).Invoke(this.target, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
         public void Dispose()
@@ -173,7 +178,7 @@ namespace UnityEngine
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            return (T)this.type.GetMethod(methodName).Invoke(null, BindingFlags.DoNotWrapExceptions, null, args, null);
+            return (T)this.Invoke(methodName, args);
         }
 
         public T GetStatic<T>(string fieldName)
