@@ -70,7 +70,9 @@ public class MyAdsManager2 : MonoBehaviour
             currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
             {
                 jc.CallStatic("showToast", arg);
+                jc.Dispose();
             }));
+            currentActivity.Dispose();
         }
         catch (Exception e)
         {
@@ -164,8 +166,9 @@ public class MyAdsManager2 : MonoBehaviour
     {
         if(callback != null)
         {
-            callback(adsType, result);
+            Action<eMyAdsTypes, bool> current = callback;
             callback = null;
+            current(adsType, result);
         }
         else
         {
@@ -309,6 +312,7 @@ public class MyAdsManager2 : MonoBehaviour
 
         yield return www;
         this.texSplash = www.texture;
+        www.Dispose();
     }
 
     public Texture2D texSplash;

@@ -114,6 +114,10 @@ namespace UnityEngine
         {
             get { return this.bytes == null ? null : new Texture2D(this.bytes); }
         }
+
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>

@@ -45,6 +45,11 @@ public class MyAdsManager2Tests
         Assert.False(manager.IsAdsAvailable(eMyAdsTypes.VIDEO, "reward"));
         UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsCompleted", "0");
         Assert.Equal(new[] { (eMyAdsTypes.VIDEO, true) }, results);
+
+        manager.SetCallback((type, result) => manager.SetCallback((next, shown) => results.Add((next, shown))));
+        UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsCompleted", "1");
+        UnityPlayer.UnitySendMessage("MyAdsManager2", "OnAdsRejected", "2");
+        Assert.Equal(new[] { (eMyAdsTypes.VIDEO, true), (eMyAdsTypes.BANNER, false) }, results);
     }
 
     [Fact]
