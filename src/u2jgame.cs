@@ -19,9 +19,9 @@ public enum eMyAdsTypes
 public class MyAdsManager2 : MonoBehaviour
 {
     bool isProcess = false;
-    float intervalTime = 150f;
-    float intervalTime2 = 100f;
-    float intervalTime3 = 240f;
+    float splashTiming = 150f;
+    float intervalTiming = 100f;
+    float fullVideoTiming = 240f;
 
     public Action<eMyAdsTypes, bool> callback;
 
@@ -203,28 +203,28 @@ public class MyAdsManager2 : MonoBehaviour
         {
             // On failure TryParse writes 0, so the field has to be restored afterwards. This first
             // field falls back to 150, not to its previous value.
-            if(!float.TryParse(list[0], out this.intervalTime))//splash
+            if(!float.TryParse(list[0], out this.splashTiming))//splash
             {
-                this.intervalTime = 150f;
+                this.splashTiming = 150f;
             }
         }
 
         if (list.Length > 1)
         {
-            float lastFloat = this.intervalTime2;
+            float lastFloat = this.intervalTiming;
             // The value is restored to its previous setting rather than a default.
-            if (!float.TryParse(list[1], out this.intervalTime2))//interval
+            if (!float.TryParse(list[1], out this.intervalTiming))//interval
             {
-                this.intervalTime2 = lastFloat;
+                this.intervalTiming = lastFloat;
             }
         }
 
         if (list.Length > 2)
         {
-            float lastFloat = this.intervalTime3;
-            if (!float.TryParse(list[2], out this.intervalTime3))//fullvideo
+            float lastFloat = this.fullVideoTiming;
+            if (!float.TryParse(list[2], out this.fullVideoTiming))//fullvideo
             {
-                this.intervalTime3 = lastFloat;
+                this.fullVideoTiming = lastFloat;
             }
         }
     }
@@ -232,23 +232,23 @@ public class MyAdsManager2 : MonoBehaviour
     /// <summary>
     /// Each of these coroutines waits once and then shows one interstitial. None of them repeats.
     /// </summary>
-    IEnumerator IntervalAds()
+    IEnumerator SplashTimingAds()
     {
-        yield return new WaitForSeconds(intervalTime);
+        yield return new WaitForSeconds(splashTiming);
         ShowAds(eMyAdsTypes.INTERSTITIAL, "splashtiming");
         yield return null;
     }
 
-    IEnumerator IntervalAds2()
+    IEnumerator IntervalTimingAds()
     {
-        yield return new WaitForSeconds(intervalTime2);
+        yield return new WaitForSeconds(intervalTiming);
         ShowAds(eMyAdsTypes.INTERSTITIAL, "intervaltiming");
         yield return null;
     }
 
-    IEnumerator IntervalAds3()
+    IEnumerator FullVideoTimingAds()
     {
-        yield return new WaitForSeconds(intervalTime3);
+        yield return new WaitForSeconds(fullVideoTiming);
         ShowAds(eMyAdsTypes.INTERSTITIAL, "fullvideotiming");
         yield return null;
     }
@@ -290,9 +290,9 @@ public class MyAdsManager2 : MonoBehaviour
 
     private void Start()
     {
-        StartCoroutine(IntervalAds());
-        StartCoroutine(IntervalAds2());
-        StartCoroutine(IntervalAds3());
+        StartCoroutine(SplashTimingAds());
+        StartCoroutine(IntervalTimingAds());
+        StartCoroutine(FullVideoTimingAds());
     }
 
     public void LoadTextures()
