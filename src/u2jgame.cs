@@ -297,13 +297,13 @@ public class MyAdsManager2 : MonoBehaviour
 
     public void LoadTextures()
     {
-        StartCoroutine(LoadMe());
+        StartCoroutine(LoadSplash());
     }
 
     /// <summary>
     /// texSplash stays null until the load finishes.
     /// </summary>
-    IEnumerator LoadMe()
+    IEnumerator LoadSplash()
     {
         WWW www;
 
